@@ -1,0 +1,9 @@
+using System;
+
+namespace GooglePlayGames
+{
+    /// <summary>
+    /// The callback receives a bool reporting whether the progress report succeeded.
+    /// </summary>
+    internal delegate void ReportProgress(string id, double progress, Action<bool> callback);
+}
