@@ -30,7 +30,7 @@ public class loader : MonoBehaviour {
 	
 	/// <summary>
 	/// Switches from the crane setup to the machine and its camera, then resets the crane's left
-	/// and right inputs through crancon2.sou, which must already be set.
+	/// and right inputs through CRANCON.craobjct, which must already be set.
 	/// </summary>
 	void load()
 	{
@@ -40,8 +40,8 @@ public class loader : MonoBehaviour {
 		rcccanvas.SetActive (true);
 		machinebefore.SetActive (false);
 		krncam.SetActive (false);
-		crancon2.sou.rightfalse ();
-		crancon2.sou.leftfalse ();
+		CRANCON.craobjct.rightfalse ();
+		CRANCON.craobjct.leftfalse ();
 
 	}
 	void Update () {
