@@ -1,0 +1,69 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityStandIn;
+using Xunit;
+
+// The scripts and the engine keep static state, as Unity does: tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Starts each test on a fresh engine with the example's scenes registered, new PlayerPrefs and the
+/// scripts' statics as a new install has them; what the game writes to standard output (logs,
+/// Android calls, opened addresses) is kept in Log. A script error fails the test.
+/// </summary>
+public abstract class GameTest : IDisposable
+{
+    readonly StringWriter output = new StringWriter();
+    readonly TextWriter original = Console.Out;
+
+    protected GameTest()
+    {
+        Console.SetOut(output);
+        Engine.Reset();
+        Scenes.Register();
+        PauseSetting.levelbool = false;
+        PauseSetting.winsc = false;
+        GamePoint.fail = false;
+        thirdpe.win1 = false;
+    }
+
+    public void Dispose()
+    {
+        Console.SetOut(original);
+        Assert.Empty(Engine.Errors);
+    }
+
+    protected string Log { get { return output.ToString(); } }
+
+    protected static int Count(string text, string part)
+    {
+        return text.Split(part).Length - 1;
+    }
+
+    /// <summary>Loads the scene and lets its first frame run, so Start has run everywhere.</summary>
+    protected static void Load(string scene)
+    {
+        Engine.LoadScene(scene);
+        Engine.Frame();
+    }
+
+    /// <summary>Builds a scene of a few objects in code, as a scene would hold them, and loads it.</summary>
+    protected static void Build(Action build)
+    {
+        Engine.AddScene(100, "Test", build);
+        Load("Test");
+    }
+
+    protected static void Run(float seconds) { Engine.Run(seconds); }
+
+    protected static GameObject Find(string name) { return Engine.Find(name); }
+
+    protected static T Script<T>() where T : Component
+    {
+        return Engine.Objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<T>()).First(c => c != null);
+    }
+
+    protected static bool Active(string name) { return Find(name).activeInHierarchy; }
+}
