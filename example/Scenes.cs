@@ -172,7 +172,7 @@ public static class Scenes
 
     static GameObject Price(string name, GameObject parent, string text)
     {
-        GameObject panel = Obj(name, parent, false);
+        GameObject panel = Obj(name, parent);
         Label("price", panel, text);
         return panel;
     }

@@ -58,7 +58,13 @@ public abstract class GameTest : IDisposable
 
     protected static void Run(float seconds) { Engine.Run(seconds); }
 
-    protected static GameObject Find(string name) { return Engine.Find(name); }
+    /// <summary>An object by name, or by "parent/name" where several share a name.</summary>
+    protected static GameObject Find(string path)
+    {
+        string[] names = path.Split('/');
+        if (names.Length == 1) return Engine.Find(path);
+        return Engine.Objects.First(o => o.name == names[1] && o.transform.parent != null && o.transform.parent.name == names[0]);
+    }
 
     protected static T Script<T>() where T : Component
     {
