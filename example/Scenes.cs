@@ -72,7 +72,7 @@ public static class Scenes
         Obj("BackAudio").AddComponent<AudioSource>().gameObject.AddComponent<BackAudio>();
         AudioSource click = Sound("click");
 
-        Canvas start = CanvasObj("StartCanvas", true);
+        Canvas start = CanvasObj("StartCanvas", false);
         foreach (string name in new[] { "play", "rate", "more", "removeads", "unlock levls", "seting", "quite" }) ButtonObj(name, start.gameObject);
         GameObject settings = Obj("SettingPanel", start.gameObject, false);
         GameObject soundon = Obj("soundon", settings);
@@ -131,11 +131,11 @@ public static class Scenes
         levels.LevelStar1 = new Image[10];
         for (int i = 0; i < 10; i++)
         {
-            levels.btn[i] = ButtonObj("Level" + (i + 1), levels.ENV1, false).gameObject;
-            levels.loc[i] = Obj("lock", levels.btn[i]);
+            levels.btn[i] = ButtonObj("Level" + (i + 1), levels.ENV1, i == 0).gameObject;
+            levels.loc[i] = Obj("lock", levels.btn[i], i != 0);
             levels.LevelStar[i] = Add<Image>("stars", levels.btn[i]);
-            levels.btn1[i] = ButtonObj(second[i], levels.ENV2, false).gameObject;
-            levels.loc1[i] = Obj("lock", levels.btn1[i]);
+            levels.btn1[i] = ButtonObj(second[i], levels.ENV2, i == 0).gameObject;
+            levels.loc1[i] = Obj("lock", levels.btn1[i], i != 0);
             levels.LevelStar1[i] = Add<Image>("stars", levels.btn1[i]);
         }
         levels.button = click;
@@ -145,7 +145,7 @@ public static class Scenes
         Canvas quit = CanvasObj("QuitCanvas", false);
         ButtonObj("YesBtn", quit.gameObject);
         ButtonObj("NoBtn", quit.gameObject);
-        Canvas loading = CanvasObj("LoadingCanvas", true);
+        Canvas loading = CanvasObj("LoadingCanvas", false);
         levels.loading = loading;
 
         Bus_Selection bus = Obj("Bus_Selection").AddComponent<Bus_Selection>();

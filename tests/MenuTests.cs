@@ -52,6 +52,7 @@ public class MenuTests : GameTest
         PauseSetting.levelbool = true;
         Load("PlayScreen1");
         Assert.True(Canvas("LevelCanvas").enabled);
+        Assert.False(Canvas("StartCanvas").enabled);
         Assert.True(Active("lvlcanvas"));
         Assert.False(PauseSetting.levelbool);
         Assert.Equal(1, PlayerPrefs.GetInt("GGleve"));
@@ -233,7 +234,7 @@ public class MenuTests : GameTest
             Assert.Equal(n < 3, levels.btn[n].GetComponent<Button>().interactable);
             Assert.Equal(n >= 3, levels.loc[n].activeSelf);
         }
-        Assert.False(levels.btn1[0].GetComponent<Button>().interactable);
+        Assert.False(levels.btn1[1].GetComponent<Button>().interactable);
         Assert.Equal(1, PlayerPrefs.GetInt("lockNumb1"));
         Assert.Equal("NoStar", levels.LevelStar[0].sprite.name);
         Assert.Equal("ThreeStar", levels.LevelStar[1].sprite.name);
