@@ -13,6 +13,9 @@ namespace UnityStandIn
     {
         /// <summary>Fixed frame step in seconds of unscaled time.</summary>
         public const float Step = 0.02f;
+        /// <summary>Timers fall due within this much of their time, so that 0.5 s is 25 frames
+        /// of a step that floats cannot hold exactly.</summary>
+        const double Epsilon = 1e-5;
 
         class Scene { public int index; public string name; public Action build; }
         class Invocation { public MonoBehaviour target; public string method; public double due; public float repeat; }
@@ -104,7 +107,7 @@ namespace UnityStandIn
             RunInvokes();
             foreach (Routine r in routines.ToList())
             {
-                if (routines.Contains(r) && r.resumeFrame <= frame && r.resumeAt <= time)
+                if (routines.Contains(r) && r.resumeFrame <= frame && r.resumeAt <= time + Epsilon)
                 {
                     routines.Remove(r);
                     Resume(r);
@@ -116,7 +119,7 @@ namespace UnityStandIn
                 endOfFrame.Remove(r);
                 Resume(r);
             }
-            foreach (var d in destroys.Where(d => d.Value <= time).ToList())
+            foreach (var d in destroys.Where(d => d.Value <= time + Epsilon).ToList())
             {
                 destroys.Remove(d);
                 DestroyNow(d.Key);
@@ -202,7 +205,7 @@ namespace UnityStandIn
         {
             while (true)
             {
-                Invocation next = invokes.Where(i => i.due <= time).OrderBy(i => i.due).FirstOrDefault();
+                Invocation next = invokes.Where(i => i.due <= time + Epsilon).OrderBy(i => i.due).FirstOrDefault();
                 if (next == null) return;
                 invokes.Remove(next);
                 if (next.target.destroyed) continue;
