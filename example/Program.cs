@@ -7,8 +7,8 @@ using UnityEngine.UI;
 using UnityStandIn;
 
 /// <summary>
-/// Starts the game at build index 0 (or at the scene named by the first argument) and reads the
-/// player's commands, one a line, until quit, the end of input or Application.Quit.
+/// Starts the game at build index 0 (or at the scene named by the first argument), shows its first
+/// frame and reads the player's commands, one a line, until quit, the end of input or Application.Quit.
 /// </summary>
 public static class Program
 {
@@ -17,6 +17,7 @@ public static class Program
         Scenes.Register();
         if (args.Length > 0) Engine.LoadScene(args[0]);
         else Engine.LoadScene(0);
+        Engine.Frame();
         string line;
         while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
         {
