@@ -8,7 +8,8 @@ using UnityStandIn;
 
 /// <summary>
 /// Starts the game at build index 0 (or at the scene named by the first argument), shows its first
-/// frame and reads the player's commands, one a line, until quit, the end of input or Application.Quit.
+/// frame and reads the player's commands, one a line, until quit, the end of input or
+/// Application.Quit.
 /// </summary>
 public static class Program
 {
@@ -69,7 +70,7 @@ public static class Program
             .SelectMany(o => o.GetComponents<MonoBehaviour>()).FirstOrDefault(s => s.GetType() == type);
         MethodInfo method = type == null ? null : type.GetMethods(BindingFlags.Public | BindingFlags.Instance)
             .FirstOrDefault(m => m.Name == parts[1] && m.GetParameters().Length == (argument == null ? 0 : 1));
-        if (script == null) Console.WriteLine("No active script " + parts[0] + " in " + Engine.SceneName);
+        if (script == null) Console.WriteLine("No active script " + parts[0] + " in " + Application.loadedLevelName);
         else if (method == null) Console.WriteLine("No method " + target);
         else
         {
@@ -84,7 +85,7 @@ public static class Program
         GameObject target = Engine.Find(a), other = Engine.Find(b);
         if (target == null || other == null)
         {
-            Console.WriteLine("No object " + (target == null ? a : b) + " in " + Engine.SceneName);
+            Console.WriteLine("No object " + (target == null ? a : b) + " in " + Application.loadedLevelName);
             return;
         }
         if (kind == "collide") target.SendMessage("OnCollisionEnter", new Collision(other));
@@ -94,7 +95,7 @@ public static class Program
     /// <summary>Prints the scene and what a player would see of each active object.</summary>
     static void Show()
     {
-        Console.WriteLine("Scene " + Engine.SceneName);
+        Console.WriteLine("Scene " + Application.loadedLevelName);
         foreach (GameObject o in Engine.Objects.Where(o => o.transform.parent == null)) Show(o.transform, 1);
     }
 

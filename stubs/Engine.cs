@@ -12,7 +12,7 @@ namespace UnityStandIn
     public static class Engine
     {
         /// <summary>Fixed frame step in seconds of unscaled time.</summary>
-        public const float Step = 0.02f;
+        const float Step = 0.02f;
         /// <summary>Timers fall due within this much of their time, so that 0.5 s is 25 frames
         /// of a step that floats cannot hold exactly.</summary>
         const double Epsilon = 1e-5;
@@ -40,8 +40,8 @@ namespace UnityStandIn
         public static readonly List<string> Errors = new List<string>();
 
         public static bool QuitRequested { get; internal set; }
-        public static int SceneIndex { get { return current == null ? -1 : current.index; } }
-        public static string SceneName { get { return current == null ? "" : current.name; } }
+        internal static int SceneIndex { get { return current == null ? -1 : current.index; } }
+        internal static string SceneName { get { return current == null ? "" : current.name; } }
 
         /// <summary>Every object of the loaded scene that is not destroyed, in the order built.</summary>
         public static IEnumerable<GameObject> Objects { get { return objects.Where(o => !o.destroyed).ToList(); } }

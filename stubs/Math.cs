@@ -182,11 +182,6 @@ namespace UnityEngine
         public Color(float r, float g, float b, float a = 1f) { this.r = r; this.g = g; this.b = b; this.a = a; }
 
         public static Color white { get { return new Color(1, 1, 1); } }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
-        }
     }
 
     public static class Random

@@ -83,11 +83,10 @@ namespace UnityEngine
         public static void DeleteAll() { values.Clear(); }
     }
 
-    public class YieldInstruction { }
-    public sealed class Coroutine : YieldInstruction { }
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
+    public sealed class Coroutine { }
+    public sealed class WaitForEndOfFrame { }
 
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }

@@ -223,9 +223,9 @@ public class LevelTests : GameTest
         Assert.Equal(10, PlayerPrefs.GetInt("LevelNumber"));
         Assert.Equal(3, PlayerPrefs.GetInt("L10Star"));
         Run(0.9f);
-        Assert.Equal("Game4", Engine.SceneName);
+        Assert.Equal("Game4", Application.loadedLevelName);
         Run(0.2f);
-        Assert.Equal("PlayScreen1", Engine.SceneName);
+        Assert.Equal("PlayScreen1", Application.loadedLevelName);
     }
 
     [Fact]
@@ -330,7 +330,7 @@ public class LevelTests : GameTest
         manage first = Script<manage>();
         Script<PauseSetting>().Restart();
         Engine.Frame();
-        Assert.Equal("Game4", Engine.SceneName);
+        Assert.Equal("Game4", Application.loadedLevelName);
         Assert.True(first == null);
         Assert.Equal(3, PlayerPrefs.GetInt("LevelNumber"));
         Script<PauseSetting>().Restart1();
@@ -340,7 +340,7 @@ public class LevelTests : GameTest
 
         Script<PauseSetting>().NextButton();
         Engine.Frame();
-        Assert.Equal("PlayScreen1", Engine.SceneName);
+        Assert.Equal("PlayScreen1", Application.loadedLevelName);
         Engine.Frame();
         Assert.True(Canvas("LevelCanvas").enabled);
         Assert.Equal(1, PlayerPrefs.GetInt("DestroyBackground"));
@@ -348,7 +348,7 @@ public class LevelTests : GameTest
         Load("Game4");
         Script<PauseSetting>().YesBtn();
         Engine.Frame();
-        Assert.Equal("PlayScreen1", Engine.SceneName);
+        Assert.Equal("PlayScreen1", Application.loadedLevelName);
         Engine.Frame();
         Assert.True(Canvas("StartCanvas").enabled);
         Assert.False(Canvas("LevelCanvas").enabled);
@@ -356,7 +356,7 @@ public class LevelTests : GameTest
         Load("Game4");
         Script<PauseSetting>().MainMenu();
         Engine.Frame();
-        Assert.Equal("Loading", Engine.SceneName);
+        Assert.Equal("Loading", Application.loadedLevelName);
     }
 
     [Fact]
@@ -366,9 +366,9 @@ public class LevelTests : GameTest
         Script<PauseSetting>().continwin();
         Assert.True(Active("loading"));
         Run(1.9f);
-        Assert.Equal("Game4", Engine.SceneName);
+        Assert.Equal("Game4", Application.loadedLevelName);
         Run(0.2f);
-        Assert.Equal("GAME5", Engine.SceneName);
+        Assert.Equal("GAME5", Application.loadedLevelName);
         Engine.Frame();
         Assert.True(Active("winpanel"));
         Assert.False(Active("losepanel"));
@@ -376,7 +376,7 @@ public class LevelTests : GameTest
         Load("Game4");
         Script<PauseSetting>().continfal();
         Run(2.2f);
-        Assert.Equal("GAME5", Engine.SceneName);
+        Assert.Equal("GAME5", Application.loadedLevelName);
         Assert.True(Active("losepanel"));
         Assert.False(Active("winpanel"));
     }
@@ -392,28 +392,28 @@ public class LevelTests : GameTest
         Script<finalscene>().Restart();
         Assert.Equal(1f, Time.timeScale);
         Engine.Frame();
-        Assert.Equal("Game4", Engine.SceneName);
+        Assert.Equal("Game4", Application.loadedLevelName);
         Assert.Equal(5, PlayerPrefs.GetInt("LevelNumber"));
 
         Load("GAME5");
         Script<finalscene>().Restart1();
         Engine.Frame();
-        Assert.Equal("Game4", Engine.SceneName);
+        Assert.Equal("Game4", Application.loadedLevelName);
         Assert.True(Script<manage>().instructions[3].activeSelf);
 
         Load("GAME5");
         Script<finalscene>().NextButton();
         Engine.Frame();
-        Assert.Equal("PlayScreen1", Engine.SceneName);
+        Assert.Equal("PlayScreen1", Application.loadedLevelName);
         Engine.Frame();
         Assert.True(Canvas("LevelCanvas").enabled);
 
         Load("GAME5");
         Script<finalscene>().MainMenu();
         Engine.Frame();
-        Assert.Equal("Loading", Engine.SceneName);
+        Assert.Equal("Loading", Application.loadedLevelName);
         Run(6.1f);
-        Assert.Equal("PlayScreen1", Engine.SceneName);
+        Assert.Equal("PlayScreen1", Application.loadedLevelName);
     }
 
     [Fact]

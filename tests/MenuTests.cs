@@ -18,9 +18,9 @@ public class MenuTests : GameTest
         Run(0.4f);
         Assert.Equal(1f, slider.value);
         Run(0.6f);
-        Assert.Equal("Loading", Engine.SceneName);
+        Assert.Equal("Loading", Application.loadedLevelName);
         Run(0.3f);
-        Assert.Equal("PlayScreen1", Engine.SceneName);
+        Assert.Equal("PlayScreen1", Application.loadedLevelName);
     }
 
     [Fact]
@@ -255,9 +255,9 @@ public class MenuTests : GameTest
         Assert.True(Canvas("LoadingCanvas").enabled);
         Assert.Equal(1f, Time.timeScale);
         Run(1.46f);
-        Assert.Equal("PlayScreen1", Engine.SceneName);
+        Assert.Equal("PlayScreen1", Application.loadedLevelName);
         Run(0.06f);
-        Assert.Equal("Game4", Engine.SceneName);
+        Assert.Equal("Game4", Application.loadedLevelName);
 
         Load("PlayScreen1");
         Script<Levels>().Level22();

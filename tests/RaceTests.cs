@@ -51,7 +51,7 @@ public class RaceTests : GameTest
         Assert.True(menu.RaceButton.isPlaying);
         Assert.True(Canvas("LoadingCanvas").enabled);
         Engine.Frame();
-        Assert.Equal("Game", Engine.SceneName);
+        Assert.Equal("Game", Application.loadedLevelName);
     }
 
     [Fact]
@@ -155,9 +155,9 @@ public class RaceTests : GameTest
         Assert.True(Active("WinorFail"));
         Assert.Equal("3  Position", Find("WFText").GetComponent<Text>().text);
         Run(2.9f);
-        Assert.Equal("Game", Engine.SceneName);
-        for (int i = 0; i < 10 && Engine.SceneName == "Game"; i++) Engine.Frame();
-        Assert.Equal("PlayScreen", Engine.SceneName);
+        Assert.Equal("Game", Application.loadedLevelName);
+        for (int i = 0; i < 10 && Application.loadedLevelName == "Game"; i++) Engine.Frame();
+        Assert.Equal("PlayScreen", Application.loadedLevelName);
         Assert.Equal(1, PlayerPrefs.GetInt("winning"));
     }
 
