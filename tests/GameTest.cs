@@ -71,5 +71,7 @@ public abstract class GameTest : IDisposable
         return Engine.Objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<T>()).First(c => c != null);
     }
 
+    protected static Canvas Canvas(string name) { return Find(name).GetComponent<Canvas>(); }
+
     protected static bool Active(string name) { return Find(name).activeInHierarchy; }
 }

@@ -8,7 +8,6 @@ using Xunit;
 
 public class LevelTests : GameTest
 {
-    static Canvas Canvas(string name) { return Find(name).GetComponent<Canvas>(); }
     static Slider Bar { get { return Find("HungerBar").GetComponent<Slider>(); } }
 
     static void Level(int env, int level)

@@ -6,8 +6,6 @@ using Xunit;
 
 public class MenuTests : GameTest
 {
-    static Canvas Canvas(string name) { return Find(name).GetComponent<Canvas>(); }
-
     [Fact]
     public void J1_loading_fills_the_slider_and_opens_the_menu_after_six_seconds()
     {

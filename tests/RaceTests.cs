@@ -6,8 +6,6 @@ using Xunit;
 
 public class RaceTests : GameTest
 {
-    static Canvas Canvas(string name) { return Find(name).GetComponent<Canvas>(); }
-
     static void Race(int car, int track, int level)
     {
         PlayerPrefs.SetInt("BusNumber", car);
