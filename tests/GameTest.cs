@@ -71,6 +71,12 @@ public abstract class GameTest : IDisposable
         return Engine.Objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<T>()).First(c => c != null);
     }
 
+    /// <summary>Object B's collider reaches object A's scripts, as a contact in play does.</summary>
+    protected static void Contact(GameObject target, string message, GameObject other)
+    {
+        target.SendMessage(message, other.GetComponent<Collider>() ?? other.AddComponent<BoxCollider>());
+    }
+
     protected static Canvas Canvas(string name) { return Find(name).GetComponent<Canvas>(); }
 
     protected static bool Active(string name) { return Find(name).activeInHierarchy; }

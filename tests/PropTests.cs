@@ -15,11 +15,6 @@ public class PropTests : GameTest
         return o;
     }
 
-    static void Contact(GameObject target, string message, GameObject other)
-    {
-        target.SendMessage(message, other.GetComponent<Collider>() ?? other.AddComponent<BoxCollider>());
-    }
-
     CRANCON crane;
 
     void BuildCrane()
@@ -142,12 +137,10 @@ public class PropTests : GameTest
         Build(() =>
         {
             GameObject o = Obj("box12");
-            o.AddComponent<BoxCollider>();
-            o.AddComponent<BoxCollider>().enabled = false;
-            o.GetComponent<BoxCollider>().isTrigger = true;
+            colliders = new[] { o.AddComponent<BoxCollider>(), o.AddComponent<BoxCollider>() };
+            colliders[0].isTrigger = colliders[1].isTrigger = true;
+            colliders[1].enabled = false;
             o.AddComponent<box12>();
-            colliders = o.GetComponents<BoxCollider>();
-            colliders[1].isTrigger = true;
         });
         Assert.Equal(enabled, colliders[1].enabled);
         Find("box12").GetComponent<box12>().colll();

@@ -14,7 +14,7 @@ public class RaceTests : GameTest
         Load("Game");
     }
 
-    static void Cross(string car) { Find("KnockGate").SendMessage("OnTriggerEnter", Find(car).AddComponent<BoxCollider>()); }
+    static void Cross(string car) { Contact(Find("KnockGate"), "OnTriggerEnter", Find(car)); }
 
     [Fact]
     public void J22_race_menu_unlocks_levels_names_the_car_and_starts_the_race()
@@ -164,17 +164,17 @@ public class RaceTests : GameTest
     {
         Race(0, 1, 19);
         GameObject parking = Find("Parking");
-        parking.SendMessage("OnTriggerEnter", Find("Mercedes").AddComponent<BoxCollider>());
+        Contact(parking, "OnTriggerEnter", Find("Mercedes"));
         Assert.False(Canvas("EndCanvas").enabled);
         Assert.Equal(19, PlayerPrefs.GetInt("LevelNumber"));
-        parking.SendMessage("OnTriggerEnter", Find("ParkingSensor").AddComponent<BoxCollider>());
+        Contact(parking, "OnTriggerEnter", Find("ParkingSensor"));
         Assert.False(Canvas("RccCanvas").enabled);
         Assert.True(Canvas("EndCanvas").enabled);
         Assert.True(Active("next") && Active("complete"));
         Assert.False(Active("try") || Active("failed"));
         Assert.Equal(0.0001f, Time.timeScale);
         Assert.Equal(20, PlayerPrefs.GetInt("LevelNumber"));
-        parking.SendMessage("OnTriggerEnter", Find("ParkingSensor").GetComponent<Collider>());
+        Contact(parking, "OnTriggerEnter", Find("ParkingSensor"));
         Assert.Equal(20, PlayerPrefs.GetInt("LevelNumber"));
     }
 
