@@ -199,7 +199,10 @@ namespace UnityStandIn
             invokes.Add(new Invocation { target = target, method = method, due = time + delay, repeat = repeat });
         }
 
-        internal static void CancelInvokes(MonoBehaviour target) { invokes.RemoveAll(i => ReferenceEquals(i.target, target)); }
+        internal static void CancelInvokes(MonoBehaviour target, string method = null)
+        {
+            invokes.RemoveAll(i => ReferenceEquals(i.target, target) && (method == null || i.method == method));
+        }
 
         static void RunInvokes()
         {
