@@ -246,8 +246,9 @@ public class GamePoint : MonoBehaviour {
 
 		
 		Debug.Log (StarNumber);
-		// Stars are saved per level for LevelNumber 1 to 10 and, separately, for LevelNumber1 in
-		// environment 2. Both blocks run whatever env is.
+		// Stars are saved per level: LevelNumber 1 to 10 in environment 1, LevelNumber1 in
+		// environment 2.
+		if (PlayerPrefs.GetInt ("env") == 1) {
 		if (PlayerPrefs.GetInt ("LevelNumber") == 1) {
 			PlayerPrefs.SetInt ("L1Star", StarNumber);
 		} else if (PlayerPrefs.GetInt ("LevelNumber") == 2) {
@@ -270,9 +271,11 @@ public class GamePoint : MonoBehaviour {
 		} else if (PlayerPrefs.GetInt ("LevelNumber") == 10) {
 			PlayerPrefs.SetInt ("L10Star", StarNumber);
 		} 
+		}
 
 
 		// 2 env starsave
+		if (PlayerPrefs.GetInt ("env") == 2) {
 		if (PlayerPrefs.GetInt ("LevelNumber1") == 1) {
 			PlayerPrefs.SetInt ("L11Star", StarNumber);
 		} else if (PlayerPrefs.GetInt ("LevelNumber1") == 2) {
@@ -295,6 +298,7 @@ public class GamePoint : MonoBehaviour {
 		} else if (PlayerPrefs.GetInt ("LevelNumber1") == 10) {
 			PlayerPrefs.SetInt ("L101Star", StarNumber);
 		} 
+		}
 
 
 
@@ -343,11 +347,12 @@ public class GamePoint : MonoBehaviour {
 		Application.LoadLevel ("PlayScreen1");
 	}
 	/// <summary>
-	/// Restores play after a failure: full slider, all stars, normal time and sound, driving
-	/// cameras, and fail cleared so the slider can end the level again.
+	/// Restores play after a failure: no queued fail screen, full slider, all stars, normal time
+	/// and sound, driving cameras, and fail cleared so the slider can end the level again.
 	/// </summary>
 	public void reward12()
 	{
+		CancelInvoke ("endcanadd");
 		Time.timeScale = 1f;
 		EndCanvas.enabled = false;
 		AudioListener.volume = 1;

@@ -93,8 +93,8 @@ public class manage : MonoBehaviour
         }
     }
     /// <summary>
-    /// Order matters here. The slider is reset to full before Update can read it, and manageobject
-    /// is assigned before the level branches run.
+    /// Order matters here. The slider is reset to full before Update can read it, manageobject is
+    /// assigned before the level branches run, and Start1 runs once they have shown the panel.
     /// </summary>
     void Awake()
     {
@@ -113,7 +113,6 @@ public class manage : MonoBehaviour
         loadi.SetActive(false);
         manageobject = this;
         tim = false;
-        Start1();
 
         // World one reads LevelNumber, and levels 1 to 10 map to instructions[0] to [9]. A value
         // outside 1 to 10 activates nothing.
@@ -305,7 +304,7 @@ public class manage : MonoBehaviour
 
             }
         }
-
+        Start1();
     }
     /// <summary>
     /// Turns on the mobile controls and the gameplay camera. ParkingAnim calls this when the intro

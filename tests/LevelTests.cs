@@ -33,11 +33,13 @@ public class LevelTests : GameTest
         Assert.Equal(151.8f, croc.position.z, 3);
         Assert.Equal(178f, croc.eulerAngles.y, 2);
         Assert.Equal("喂你的鳄鱼...", Find("hint").GetComponent<Text>().text);
-        Assert.Equal(new[] { "", "OK" }, level.instructions[3].transform.GetComponentsInChildren<Text>().Select(t => t.text));
+        string[] translated = { "在本关卡，你必须完成吃掉提示板上的任务目标数量。", "好的" };
+        Assert.Equal(translated, level.instructions[3].transform.GetComponentsInChildren<Text>().Select(t => t.text));
 
         Level(2, 7);
         level = Script<manage>();
         Assert.True(level.instructions[16].activeSelf);
+        Assert.Equal(translated, level.instructions[16].transform.GetComponentsInChildren<Text>().Select(t => t.text));
         Assert.True(Active("env2") && !Active("env1"));
         croc = Find("crocodile").transform;
         Assert.Equal(88.6f, croc.position.x, 3);
@@ -135,6 +137,7 @@ public class LevelTests : GameTest
         PlayerPrefs.SetInt("score", 250);
         Level(1, 2);
         GamePoint points = Script<GamePoint>();
+        Script<manage>().instremove();
         Bar.value = 0.59f;
         Engine.Frame();
         Assert.False(points.star3.enabled);
@@ -143,7 +146,7 @@ public class LevelTests : GameTest
         Engine.Frame();
         Assert.False(points.star2.enabled);
         Assert.True(points.star1.enabled);
-        Bar.value = 0.005f;
+        Bar.value = 0f;
         Engine.Frame();
         Assert.False(points.star1.enabled);
         Assert.True(Find("crocodile").GetComponent<Animator>().GetBool("death"));
@@ -161,21 +164,37 @@ public class LevelTests : GameTest
         Assert.False(Active("extra") || Active("thirdcam") || Active("thirdperson"));
 
         points.reward12();
-        Assert.False(Canvas("EndCanvas").enabled);
         Assert.Equal(1f, Bar.value);
         Assert.True(points.star1.enabled && points.star2.enabled && points.star3.enabled);
-        Assert.True(Canvas("MobileCanvas").enabled);
         Assert.False(Find("crocodile").GetComponent<Animator>().GetBool("death"));
-        Assert.True(Active("GameCamera"));
-        Assert.False(Active("DeathCamera"));
         Assert.False(GamePoint.fail);
         Assert.Equal(1f, AudioListener.volume);
+        Run(6f);
+        Assert.False(Canvas("EndCanvas").enabled);
+        Assert.True(Canvas("MobileCanvas").enabled);
+        Assert.True(Active("GameCamera"));
+        Assert.False(Active("DeathCamera"));
+        Assert.InRange(Bar.value, 0.9f, 0.99f);
+        Bar.value = 0.001f;
+        Run(4.9f);
+        Assert.False(Canvas("EndCanvas").enabled);
+        Run(0.2f);
+        Assert.True(Canvas("EndCanvas").enabled);
+
+        Script<PauseSetting>().Restart();
+        Engine.Frame();
+        Assert.False(Canvas("EndCanvas").enabled);
+        Bar.value = 0f;
+        Run(5.1f);
+        Assert.True(Canvas("EndCanvas").enabled);
+        Assert.True(Active("failed"));
     }
 
     [Fact]
     public void J13_a_win_rates_stars_saves_them_and_advances_the_level()
     {
         PlayerPrefs.SetInt("score", 300);
+        PlayerPrefs.SetInt("LevelNumber1", 2);
         Level(1, 4);
         GamePoint points = Script<GamePoint>();
         Script<manage>().instremove();
@@ -186,6 +205,7 @@ public class LevelTests : GameTest
         Assert.Equal("300", points.scor.text);
         Assert.Equal("100", points.scor2.text);
         Assert.Equal(3, PlayerPrefs.GetInt("L4Star"));
+        Assert.Equal(0, PlayerPrefs.GetInt("L21Star"));
         Assert.Equal(5, PlayerPrefs.GetInt("LevelNumber"));
         Assert.False(Script<manage>().tim);
         Assert.False(thirdpe.win1);
@@ -204,11 +224,13 @@ public class LevelTests : GameTest
     [InlineData(0.2f, 1, 50)]
     public void J13_fewer_stars_and_points_for_a_hungrier_crocodile(float bar, int stars, int points)
     {
+        PlayerPrefs.SetInt("LevelNumber", 3);
         Level(2, 3);
         Bar.value = bar;
         Script<GamePoint>().EndCanWin();
         Assert.Equal(points, PlayerPrefs.GetInt("score"));
         Assert.Equal(stars, PlayerPrefs.GetInt("L31Star"));
+        Assert.Equal(0, PlayerPrefs.GetInt("L3Star"));
         Assert.Equal(4, PlayerPrefs.GetInt("LevelNumber1"));
         Assert.Equal(points.ToString(), Script<GamePoint>().scor2.text);
     }
