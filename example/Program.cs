@@ -79,13 +79,18 @@ public static class Program
         }
     }
 
-    /// <summary>Object A's scripts get a trigger or collision from object B.</summary>
+    /// <summary>Object A's scripts get a trigger or collision from object B, where both are active.</summary>
     static void Contact(string kind, string a, string b)
     {
         GameObject target = Engine.Find(a), other = Engine.Find(b);
         if (target == null || other == null)
         {
             Console.WriteLine("No object " + (target == null ? a : b) + " in " + Application.loadedLevelName);
+            return;
+        }
+        if (!target.activeInHierarchy || !other.activeInHierarchy)
+        {
+            Console.WriteLine((target.activeInHierarchy ? b : a) + " is inactive: nothing touches it");
             return;
         }
         if (kind == "collide") target.SendMessage("OnCollisionEnter", new Collision(other));

@@ -18,7 +18,8 @@ public class Levels : MonoBehaviour {
     public Sprite NoStar ,OneStar , TwoStar ,ThreeStar ;
     
     /// <summary>
-    /// btn and loc pair by index: entry n belongs to level n+1.
+    /// btn and loc pair by index and hold the buttons of level 2 onward: entry n belongs to level
+    /// n+2. Level 1 is always open.
     /// </summary>
     public GameObject [] btn;
  	public GameObject [] loc;

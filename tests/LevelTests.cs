@@ -294,10 +294,10 @@ public class LevelTests : GameTest
         crocanicontrol croc = Script<crocanicontrol>();
         croc.gameObject.SendMessage("OnTriggerEnter", Animal("dog"));
         Assert.False(croc.col);
-        croc.gameObject.SendMessage("OnTriggerEnter", Animal("cow"));
+        Contact(croc.gameObject, "OnTriggerEnter", Find("cow"));
         Assert.True(croc.col);
         Run(0.3f);
-        croc.gameObject.SendMessage("OnTriggerEnter", Animal("horse"));
+        Contact(croc.gameObject, "OnTriggerEnter", Find("cow"));
         Run(0.22f);
         Assert.False(croc.col);
         Run(0.5f);

@@ -27,7 +27,7 @@ public class MenuTests : GameTest
         Load("PlayScreen1");
         foreach (string name in new[] { "StartCanvas/rate", "more", "removeads", "unlock levls", "crocodilepurchase" }) Assert.False(Active(name), name);
         Assert.All(Engine.Objects.Where(o => o.name == "Button"), o => Assert.False(o.activeSelf));
-        Assert.True(Active("AdPanel/rate"));
+        Assert.True(Active("CrocodileCanvas/rate"));
         Assert.True(Canvas("StartCanvas").enabled);
         Assert.False(Canvas("LevelCanvas").enabled);
         Assert.False(Canvas("LoadingCanvas").enabled);
@@ -227,12 +227,15 @@ public class MenuTests : GameTest
         Load("PlayScreen1");
         Levels levels = Script<Levels>();
         Assert.Equal(4, PlayerPrefs.GetInt("lockNumb"));
-        for (int n = 0; n < 10; n++)
+        Assert.True(Find("ENV1/Level1").GetComponent<Button>().interactable);
+        Assert.Equal("Level4", levels.btn[2].name);
+        for (int n = 0; n < 9; n++)
         {
             Assert.Equal(n < 3, levels.btn[n].GetComponent<Button>().interactable);
             Assert.Equal(n >= 3, levels.loc[n].activeSelf);
         }
-        Assert.False(levels.btn1[1].GetComponent<Button>().interactable);
+        Assert.True(Find("ENV2/Level11").GetComponent<Button>().interactable);
+        Assert.False(levels.btn1[0].GetComponent<Button>().interactable);
         Assert.Equal(1, PlayerPrefs.GetInt("lockNumb1"));
         Assert.Equal("NoStar", levels.LevelStar[0].sprite.name);
         Assert.Equal("ThreeStar", levels.LevelStar[1].sprite.name);
@@ -243,24 +246,37 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J6_a_level_button_stores_the_level_and_loads_the_game_after_a_second_and_a_half()
+    public void J6_a_level_button_loads_the_game_after_a_second_and_a_half_and_a_win_opens_the_next()
     {
+        PlayerPrefs.SetInt("env", 1);
         Load("PlayScreen1");
         Levels levels = Script<Levels>();
+        Assert.True(Find("ENV1/Level1").GetComponent<Button>().interactable);
+        Assert.DoesNotContain(levels.btn, b => b.GetComponent<Button>().interactable);
         Time.timeScale = 0f;
-        levels.Level3();
-        Assert.Equal(3, PlayerPrefs.GetInt("LevelNumber"));
+        levels.Level1();
+        Assert.Equal(1, PlayerPrefs.GetInt("LevelNumber"));
         Assert.True(Canvas("LoadingCanvas").enabled);
         Assert.Equal(1f, Time.timeScale);
         Run(1.46f);
         Assert.Equal("PlayScreen1", Application.loadedLevelName);
         Run(0.06f);
         Assert.Equal("Game4", Application.loadedLevelName);
+        Script<manage>().instremove();
+        Run(1f);
+        Script<GamePoint>().EndCanWin();
+        Run(5f);
+        Script<PauseSetting>().NextButton();
+        Run(1f);
+        levels = Script<Levels>();
+        Assert.Equal("ThreeStar", levels.LevelStar[0].sprite.name);
+        Assert.True(levels.btn[0].GetComponent<Button>().interactable);
+        Assert.False(levels.loc[0].activeSelf);
+        Assert.False(levels.btn[1].GetComponent<Button>().interactable);
 
-        Load("PlayScreen1");
-        Script<Levels>().Level22();
+        levels.Level22();
         Assert.Equal(2, PlayerPrefs.GetInt("LevelNumber1"));
-        Assert.Equal(3, PlayerPrefs.GetInt("LevelNumber"));
+        Assert.Equal(2, PlayerPrefs.GetInt("LevelNumber"));
     }
 
     [Theory]
@@ -296,15 +312,18 @@ public class MenuTests : GameTest
         PlayerPrefs.SetInt("score", 600);
         Load("PlayScreen1");
         clrchanger shop = Script<clrchanger>();
-        Assert.Equal("500金币解锁", Find("score1/price").GetComponent<Text>().text);
-        Assert.Equal("2000金币解锁", Find("score4/price").GetComponent<Text>().text);
+        GameObject[] prices = { shop.score1, shop.score2, shop.score3, shop.score4 };
+        Assert.Equal("500金币解锁", shop.score1.GetComponent<Text>().text);
+        Assert.Equal("2000金币解锁", shop.score4.GetComponent<Text>().text);
         Assert.Equal("600", shop.scor.text);
         Assert.Equal("skin1", shop.RockMat.mainTexture.name);
         Assert.False(shop.left1.interactable);
+        Assert.True(shop.select.activeSelf);
+        Assert.DoesNotContain(prices, p => p.activeSelf);
 
         shop.right();
         Assert.Equal("skin2", shop.RockMat.mainTexture.name);
-        Assert.True(shop.score1.activeSelf);
+        Assert.Equal(new[] { shop.score1 }, prices.Where(p => p.activeSelf));
         Assert.True(shop.left1.interactable && shop.right1.interactable);
         shop.purchase1();
         Assert.Equal(100, PlayerPrefs.GetInt("score"));
@@ -373,7 +392,7 @@ public class MenuTests : GameTest
         UnityAdsRewardedButton ads = Script<UnityAdsRewardedButton>();
         Assert.False(ads.UnityVideoMsg.enabled);
         ads.SelectPanel();
-        Assert.False(Active("AdPanel/rate"));
+        Assert.False(Active("CrocodileCanvas/rate"));
         ads.UnityVideoMsg.enabled = true;
         ads.AdVidShow1();
         Run(2.9f);
@@ -387,5 +406,7 @@ public class MenuTests : GameTest
         Assert.True(UnityAdsRewardedButton.rewar);
         ads.Adback();
         Assert.False(Active("AdPanel"));
+        Script<UnityAdsRewardedButton>().AdVidShow();
+        Assert.Equal(100, PlayerPrefs.GetInt("score"));
     }
 }

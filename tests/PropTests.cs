@@ -56,12 +56,26 @@ public class PropTests : GameTest
     public void J18_crane_trolley_moves_along_its_own_axis_and_the_arm_turns()
     {
         BuildCrane();
+        crane.right1();
+        Run(1f);
+        Assert.Equal(40f, crane.X.transform.eulerAngles.y, 1);
+        Assert.True(crane.v1.isPlaying);
+        Run(44f);
+        crane.rightfalse();
+        Assert.False(crane.v1.isPlaying);
+        crane.left1();
+        Run(2f);
+        Assert.Equal(100f, crane.X.transform.eulerAngles.y, 1);
+        crane.leftfalse();
+        Assert.False(crane.v1.isPlaying);
+
         Vector3 start = crane.Y.transform.position;
         crane.forward();
         Run(1f);
         Assert.Equal(7f, crane.Y.transform.localPosition.z, 2);
         Vector3 moved = crane.Y.transform.position - start;
-        Assert.Equal(1f, moved.x, 2);
+        Assert.Equal(crane.X.transform.forward.x * 2f, moved.x, 2);
+        Assert.Equal(crane.X.transform.forward.z * 2f, moved.z, 2);
         Assert.True(crane.v3.isPlaying);
         Run(10f);
         Assert.InRange(crane.Y.transform.localPosition.z, 13.8f, 13.85f);
@@ -70,19 +84,8 @@ public class PropTests : GameTest
         crane.back1();
         Run(10f);
         Assert.InRange(crane.Y.transform.localPosition.z, 1.39f, 1.44f);
+        Assert.Equal(0f, crane.Y.transform.localPosition.x, 3);
         crane.backfalse();
-
-        crane.right1();
-        Run(1f);
-        Assert.Equal(40f, crane.X.transform.eulerAngles.y, 1);
-        Assert.True(crane.v1.isPlaying);
-        crane.rightfalse();
-        Assert.False(crane.v1.isPlaying);
-        crane.left1();
-        Run(2f);
-        Assert.Equal(20f, crane.X.transform.eulerAngles.y, 1);
-        crane.leftfalse();
-        Assert.False(crane.v1.isPlaying);
     }
 
     [Fact]
