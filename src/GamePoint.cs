@@ -196,12 +196,12 @@ public class GamePoint : MonoBehaviour {
 		MOBILE.enabled= false;
 		thirdpe.win1 = false;
 		Invoke ("suce", 1f);
-		// 0.1 is taken off before rating, so a slider at 0.65 becomes 0.55 and earns two stars,
-		// not three.
-		manage.manageobject.mainSlider.value = manage.manageobject.mainSlider.value - 0.1f;
+		// 0.1 is taken off before rating, so a slider at 0.65 rates as 0.55 and earns two stars,
+		// not three. The slider keeps its value, so a low bar can't fail the level just won.
+		float rating = manage.manageobject.mainSlider.value - 0.1f;
 		print ("sfsdfsdfsdfsdfsdfsdfsdfsdfsdfsdfsdfsd");
 		
-		if (manage.manageobject.mainSlider.value > 0.6f) {
+		if (rating > 0.6f) {
 			StarNumber = 3;
 			PlayerPrefs.SetInt("score",PlayerPrefs.GetInt("score")+100);
 			s1.SetActive(true);
@@ -211,7 +211,7 @@ public class GamePoint : MonoBehaviour {
 		}
 		
 		
-		if (manage.manageobject.mainSlider.value > 0.15f && manage.manageobject.mainSlider.value <= 0.6f) {
+		if (rating > 0.15f && rating <= 0.6f) {
 			StarNumber = 2;
 			PlayerPrefs.SetInt("score",PlayerPrefs.GetInt("score")+75);
 			s1.SetActive(true);
@@ -220,7 +220,7 @@ public class GamePoint : MonoBehaviour {
 		
 		// Values of exactly 0.15 fit no band, and at 0.01 or below StarNumber keeps its earlier
 		// value (0 at first), so no stars show.
-		if (manage.manageobject.mainSlider.value > 0.01f && manage.manageobject.mainSlider.value < 0.15f) {
+		if (rating > 0.01f && rating < 0.15f) {
 			StarNumber = 1;
 			PlayerPrefs.SetInt("score",PlayerPrefs.GetInt("score")+50);
 			s1.SetActive(true);

@@ -191,6 +191,7 @@ public class PauseSetting : MonoBehaviour
         }
         AudioListener.volume = 1f;
         Time.timeScale = 1;
+        CancelInvoke("pausead");
         // Resume is the only method here that hides the pause canvas.
         pauseCanvas.enabled = false;
     }

@@ -216,7 +216,20 @@ public class LevelTests : GameTest
         Assert.True(Canvas("EndCanvas").enabled);
         Assert.True(Active("complete"));
         Assert.False(Active("failed"));
-        Assert.Equal(0.7f, Bar.value, 3);
+        Assert.Equal(0.8f, Bar.value, 3);
+    }
+
+    [Fact]
+    public void J13_a_win_with_a_nearly_empty_bar_stays_a_win()
+    {
+        Level(1, 2);
+        Script<manage>().instremove();
+        Bar.value = 0.05f;
+        Script<GamePoint>().EndCanWin();
+        Run(6f);
+        Assert.True(Active("complete"));
+        Assert.False(Active("failed"));
+        Assert.False(GamePoint.fail);
     }
 
     [Theory]
@@ -331,6 +344,11 @@ public class LevelTests : GameTest
         Assert.Equal(1f, Time.timeScale);
         Assert.False(Canvas("PauseCanvas").enabled);
         Assert.False(AudioListener.pause);
+        pause.pause();
+        Run(0.2f);
+        pause.Resume();
+        Run(0.5f);
+        Assert.Equal(1f, Time.timeScale);
 
         pause.setting();
         Assert.True(pause.settin.activeSelf && pause.settin2.activeSelf);
