@@ -228,7 +228,7 @@ public class LevelSetting : MonoBehaviour {
 		mode.sprite = onemode;
 		lap.sprite = laps;
 		lapknocktime.text = "1";
-		racernum.text = "6";
+		racernum.text = "2";
 		maps.sprite = map1;
 		Descr.text = "One Versus One is exactly the same as Classic, except that the player faces off against just one racer using a different car. Try to cross the finish line first.";
 	}
@@ -242,7 +242,7 @@ public class LevelSetting : MonoBehaviour {
 		mode.sprite = onemode;
 		lap.sprite = laps;
 		lapknocktime.text = "1";
-		racernum.text = "6";
+		racernum.text = "2";
 		maps.sprite = map2;
 		Descr.text = "One Versus One is exactly the same as Classic, except that the player faces off against just one racer using a different car. Try to cross the finish line first.";
 
@@ -257,7 +257,7 @@ public class LevelSetting : MonoBehaviour {
 		mode.sprite = onemode;
 		lap.sprite = laps;
 		lapknocktime.text = "1";
-		racernum.text = "6";
+		racernum.text = "2";
 		maps.sprite = map3;
 		Descr.text = "One Versus One is exactly the same as Classic, except that the player faces off against just one racer using a different car. Try to cross the finish line first.";
 	}

@@ -256,9 +256,8 @@ public class PlayScreen : MonoBehaviour
     }
 
     public void exitad() {
-        // GetKey is true on every frame while Escape is held, so CloseView is called repeatedly,
-        // not once.
-        if (Input.GetKey(KeyCode.Escape))
+        // GetKeyDown is true only on the frame Escape goes down, so CloseView is called once a press.
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             //关闭广告
             androidCloseYK();

@@ -35,6 +35,7 @@ public class ShareImage : MonoBehaviour
 
         //Convert to png
         byte[] imageBytes = screenImage.EncodeToPNG();
+        Destroy(screenImage);
         // CreateDirectory does nothing if the folder exists; each share overwrites the same
         // GamePromo.png.
         Directory.CreateDirectory(Application.persistentDataPath + "/Renlano");

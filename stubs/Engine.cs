@@ -30,6 +30,7 @@ namespace UnityStandIn
         static readonly List<KeyValuePair<UnityEngine.Object, double>> destroys = new List<KeyValuePair<UnityEngine.Object, double>>();
         static readonly HashSet<KeyCode> heldKeys = new HashSet<KeyCode>();
         static readonly HashSet<KeyCode> keysThisFrame = new HashSet<KeyCode>();
+        static readonly HashSet<KeyCode> keysLastFrame = new HashSet<KeyCode>();
         static Scene current;
         static Scene pendingLoad;
         static bool building;
@@ -78,6 +79,7 @@ namespace UnityStandIn
             current = null;
             pendingLoad = null;
             heldKeys.Clear();
+            keysThisFrame.Clear();
             Errors.Clear();
             QuitRequested = false;
             PlayerPrefs.DeleteAll();
@@ -89,6 +91,8 @@ namespace UnityStandIn
         public static void Frame()
         {
             frame++;
+            keysLastFrame.Clear();
+            keysLastFrame.UnionWith(keysThisFrame);
             keysThisFrame.Clear();
             keysThisFrame.UnionWith(heldKeys);
             heldKeys.Clear();
@@ -132,7 +136,8 @@ namespace UnityStandIn
             }
         }
 
-        internal static bool KeyHeld(KeyCode key) { return keysThisFrame.Contains(key); }
+        /// <summary>True on the frame a key goes down, not on the frames it stays held.</summary>
+        internal static bool KeyDown(KeyCode key) { return keysThisFrame.Contains(key) && !keysLastFrame.Contains(key); }
 
         internal static void RequestLoad(string name) { pendingLoad = FindScene(s => s.name == name, name) ?? pendingLoad; }
         internal static void RequestLoad(int index) { pendingLoad = FindScene(s => s.index == index, index.ToString()) ?? pendingLoad; }
@@ -267,7 +272,12 @@ namespace UnityStandIn
                 c.destroyed = true;
                 return;
             }
-            GameObject o = (GameObject)obj;
+            GameObject o = obj as GameObject;
+            if (o == null)
+            {
+                obj.destroyed = true;
+                return;
+            }
             if (o.transform.parent != null) o.transform.parent.children.Remove(o.transform);
             MarkDestroyed(o);
         }

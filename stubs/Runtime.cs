@@ -18,7 +18,7 @@ namespace UnityEngine
 
     public static class Input
     {
-        public static bool GetKey(KeyCode key) { return Engine.KeyHeld(key); }
+        public static bool GetKeyDown(KeyCode key) { return Engine.KeyDown(key); }
     }
 
     public static class Debug

@@ -114,7 +114,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J3_escape_closes_the_ad_view_only_while_held()
+    public void J3_escape_closes_the_ad_view_once_a_press()
     {
         Load("PlayScreen1");
         Run(0.1f);
