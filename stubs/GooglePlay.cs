@@ -32,7 +32,6 @@ namespace Com.Google.Android.Gms.Common.Api
 namespace Com.Google.Android.Gms.Games.Stats
 {
     public class PlayerStats { }
-    public class Stats_LoadPlayerStatsResultObject { }
 }
 
 namespace google.service.game
