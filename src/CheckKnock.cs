@@ -44,7 +44,7 @@ public class CheckKnock : MonoBehaviour
             // panel and PlayScreen loads 3 s later. Then the round count restarts.
             if(i==j)
             {
-                knock.text = (i + " One ").ToString();
+                knock.text = i + " One ";
                 if (other.gameObject.tag == "Vehicle")
                     other.gameObject.SetActive(false);
                 else if (other.gameObject.tag == "Player")

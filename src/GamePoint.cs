@@ -141,8 +141,7 @@ public class GamePoint : MonoBehaviour {
 	{
 		// The interstitial hook runs only when GGInt is "1" or "2". The Android activity must
 		// define GGinit.
-		bool b = PlayerPrefs.GetString("GGInt" ) == "1" || PlayerPrefs.GetString("GGInt" ) == "2";
-		if (b)
+		if (PlayerPrefs.GetString("GGInt" ) == "1" || PlayerPrefs.GetString("GGInt" ) == "2")
 		{
 			PlayerPrefs.SetString("GGIsReward", "0");
 			AndroidJavaClass cls_UnityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");    

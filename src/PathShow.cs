@@ -14,8 +14,7 @@ public class PathShow : MonoBehaviour
         {
             if (i > 1 && AllPaths[i] != transform)
             {
-                int Previous = i - 1;
-                Gizmos.DrawLine(AllPaths[Previous].position, AllPaths[i].position);
+                Gizmos.DrawLine(AllPaths[i - 1].position, AllPaths[i].position);
             }
         }
     }

@@ -94,13 +94,11 @@ public class PauseSetting : MonoBehaviour
 
     public void androidGGinit()
     {
-        // Only the values "1" and "2" of GGInt trigger the call. This local shadows the button
-        // field.
-        bool button = PlayerPrefs.GetString("GGInt") == "1" || PlayerPrefs.GetString("GGInt") == "2";
+        // Only the values "1" and "2" of GGInt trigger the call.
 
 
 
-        if (button == true)
+        if (PlayerPrefs.GetString("GGInt") == "1" || PlayerPrefs.GetString("GGInt") == "2")
         {
             // GGIsReward is set to "0" before the activity is asked to run GGinit.
             PlayerPrefs.SetString("GGIsReward", "0");

@@ -50,9 +50,7 @@ public class UnityAdsRewardedButton : MonoBehaviour
         AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
         // When the activity's isqz returns true, "GGInt" is reset to "0", so later reward clicks
         // grant coins directly and show no ad.
-        bool k = jo.Call<bool>("isqz", id);
-
-        if (k)
+        if (jo.Call<bool>("isqz", id))
         {
             PlayerPrefs.SetString("GGInt", "0");
             Debug.Log("判断取值");

@@ -26,6 +26,6 @@ public class animalmov : MonoBehaviour
     void Update()
     {
         // Moves at 0.5 units per second along Y's own forward axis.
-        Y.GetComponent<Transform>().transform.Translate(Vector3.forward * Time.deltaTime * 0.5f);
+        Y.transform.Translate(Vector3.forward * Time.deltaTime * 0.5f);
     }
 }

@@ -19,7 +19,7 @@ public class imgcolorch : MonoBehaviour
     }
     void color()
     {
-        imga.GetComponent<Image>().color = UnityEngine.Random.ColorHSV(0f, 1f, 1f, 1f, 0.5f, 1f);
+        imga.color = UnityEngine.Random.ColorHSV(0f, 1f, 1f, 1f, 0.5f, 1f);
     }
 
     // Update is called once per frame

@@ -26,7 +26,7 @@ public class imgflng2 : MonoBehaviour {
 			// starts once the first is full.
 			if(panelim.fillAmount ==1 )
 			{if(img2.fillAmount <1 )
-					img2.fillAmount=img2.fillAmount +Time.deltaTime * 0.8f * 1; }
+					img2.fillAmount=img2.fillAmount +Time.deltaTime * 0.8f; }
 
 						} else {
 			// Both fills reset while the canvas is hidden, so each showing replays from empty.
