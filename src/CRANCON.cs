@@ -19,7 +19,7 @@ public class CRANCON : MonoBehaviour {
         public AudioSource v1;
         public AudioSource v2;
         public AudioSource v3;
-        public static CRANCON craobjct;
+        public static CRANCON craneobject;
         // Use this for initialization
         void Start()
         {
@@ -31,7 +31,7 @@ public class CRANCON : MonoBehaviour {
         }
         void Awake()
         {
-            craobjct = this;
+            craneobject = this;
             
         }
         public void right1()

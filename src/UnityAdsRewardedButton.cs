@@ -13,7 +13,7 @@ public class UnityAdsRewardedButton : MonoBehaviour
     public Text UnityVideoMsg;              // Text object to show current status on screen
     public string zoneId = "rewardedVideo";
     public static bool re1;
-    public static UnityAdsRewardedButton rq;
+    public static UnityAdsRewardedButton instance;
     public static bool rewar = false;
     void Awake()
     {
@@ -99,11 +99,11 @@ public class UnityAdsRewardedButton : MonoBehaviour
     }
     void Start()
     {
-        // The static reference is set in Start, so any call through rq before Start has run will
-        // find it null.
+        // The static reference is set in Start, so any call through instance before Start has run
+        // will find it null.
         rewar = false;
         UnityVideoMsg.enabled = false;
-        rq = this;
+        instance = this;
     }
 
     void Buses()

@@ -5,12 +5,12 @@ public class imgflng2 : MonoBehaviour {
 	public  Image panelim;
 	public Image img2;
 	public  Canvas poi;
-	public static imgflng2 aka=null;
+	public static imgflng2 instance=null;
 	public static bool adp;
 	void Awake()
 	{
 		panelim.fillAmount = 0;
-		aka=this;
+		instance=this;
 		adp = false;
 	}
 	

@@ -30,7 +30,7 @@ public class loader : MonoBehaviour {
 	
 	/// <summary>
 	/// Switches from the crane setup to the machine and its camera, then resets the crane's left
-	/// and right inputs through CRANCON.craobjct, which must already be set.
+	/// and right inputs through CRANCON.craneobject, which must already be set.
 	/// </summary>
 	void load()
 	{
@@ -40,8 +40,8 @@ public class loader : MonoBehaviour {
 		rcccanvas.SetActive (true);
 		machinebefore.SetActive (false);
 		krncam.SetActive (false);
-		CRANCON.craobjct.rightfalse ();
-		CRANCON.craobjct.leftfalse ();
+		CRANCON.craneobject.rightfalse ();
+		CRANCON.craneobject.leftfalse ();
 
 	}
 	void Update () {
