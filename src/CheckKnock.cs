@@ -6,12 +6,12 @@ using UnityEngine.UI;
 public class CheckKnock : MonoBehaviour
 {
     public Text knock;
-    private int i;
+    private int crossings;
     private int winorretry;
     public GameObject WinorFail;
     public Sprite failed;
     public Text WFText;
-    private int j;
+    private int cars;
     GameObject[] AICars;
 
 
@@ -23,9 +23,9 @@ public class CheckKnock : MonoBehaviour
     void Update()
     {
         AICars = GameObject.FindGameObjectsWithTag("Vehicle");
-        // Only active objects are found, so j is the number of rivals still racing plus the
-        // player. Example: 3 rivals → j = 4.
-        j = AICars.Length+1;
+        // Only active objects are found, so cars is the number of rivals still racing plus the
+        // player. Example: 3 rivals → cars = 4.
+        cars = AICars.Length+1;
     }
     void func()
     {
@@ -39,12 +39,13 @@ public class CheckKnock : MonoBehaviour
         if (other.gameObject.tag == "Vehicle"  || other.gameObject.tag=="Player")
         {
 
-            i = i + 1;
-            // The j-th crossing is the last car. A rival is removed; the player gets the result
-            // panel and PlayScreen loads 3 s later. Then the round count restarts.
-            if(i==j)
+            crossings = crossings + 1;
+            // The crossing that brings crossings up to cars is the last car. A rival is removed;
+            // the player gets the result panel and PlayScreen loads 3 s later. Then the round
+            // count restarts.
+            if(crossings==cars)
             {
-                knock.text = i + " One ";
+                knock.text = crossings + " One ";
                 if (other.gameObject.tag == "Vehicle")
                     other.gameObject.SetActive(false);
                 else if (other.gameObject.tag == "Player")
@@ -53,7 +54,7 @@ public class CheckKnock : MonoBehaviour
                     WFText.text = PlayerPrefs.GetInt("PlayerPos").ToString()+ "  Position";
                     Invoke("func", 3f);
                 }
-                i = 0;
+                crossings = 0;
             }
 
         

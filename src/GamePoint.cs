@@ -15,7 +15,7 @@ public class GamePoint : MonoBehaviour {
 	public UnityEngine.UI.Text timing;
 	private int  minutes;
 	private int  seconds;
-	private bool shaomao;
+	private bool hidden;
 	public GameObject tryBtn;
 	public GameObject nextBtn;
 	public GameObject imageFailed;

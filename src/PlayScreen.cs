@@ -56,31 +56,31 @@ public class PlayScreen : MonoBehaviour
     }
     public void MainPanel()
     {
-        Transform[] spriteRends;
+        Transform[] children;
 
         // GetComponentsInChildren includes the root and only active children, so buttons under
         // inactive parents are not found or hidden.
-        spriteRends = StartCanvas.transform.GetComponentsInChildren<Transform>();
+        children = StartCanvas.transform.GetComponentsInChildren<Transform>();
 
-        for (int i = 0; i < spriteRends.Length; i++)
+        for (int i = 0; i < children.Length; i++)
         {
-            Debug.Log("主界面" + spriteRends[i].name + i);
-            if (spriteRends[i].name == "rate")
+            Debug.Log("主界面" + children[i].name + i);
+            if (children[i].name == "rate")
             {
-                spriteRends[i].gameObject.SetActive(false);
+                children[i].gameObject.SetActive(false);
 
             }
-            if (spriteRends[i].name == "more")
+            if (children[i].name == "more")
             {
-                spriteRends[i].gameObject.SetActive(false);
+                children[i].gameObject.SetActive(false);
             }
-            if (spriteRends[i].name == "removeads")
+            if (children[i].name == "removeads")
             {
-                spriteRends[i].gameObject.SetActive(false);
+                children[i].gameObject.SetActive(false);
             }
-            if (spriteRends[i].name == "unlock levls")
+            if (children[i].name == "unlock levls")
             {
-                spriteRends[i].gameObject.SetActive(false);
+                children[i].gameObject.SetActive(false);
             }
         }
 
@@ -88,30 +88,30 @@ public class PlayScreen : MonoBehaviour
     public void SelectPanel()
     {
 
-        Transform[] spriteRends;
+        Transform[] children;
 
-        spriteRends = crocodilecancvas.transform.GetComponentsInChildren<Transform>();
+        children = crocodilecancvas.transform.GetComponentsInChildren<Transform>();
 
-        for (int i = 0; i < spriteRends.Length; i++)
+        for (int i = 0; i < children.Length; i++)
         {
-            Debug.Log("选择人物界面" + spriteRends[i].name + i);
-            if (spriteRends[i].GetComponent<Text>() != null)
+            Debug.Log("选择人物界面" + children[i].name + i);
+            if (children[i].GetComponent<Text>() != null)
             {
 
-                Debug.Log("文本" + spriteRends[i].GetComponent<Text>().text+"空");
+                Debug.Log("文本" + children[i].GetComponent<Text>().text+"空");
                 // Matches the exact text including the trailing newline; any change to the label
                 // in the scene stops the replacement.
-                if (spriteRends[i].GetComponent<Text>().text == "Watch video to get 100 coins\n")
+                if (children[i].GetComponent<Text>().text == "Watch video to get 100 coins\n")
                 {
-                    spriteRends[i].GetComponent<Text>().text = "点击安装广告免费获取100金币";
+                    children[i].GetComponent<Text>().text = "点击安装广告免费获取100金币";
                 }
 
             }
             // Hidden by name, so renaming the object in the scene makes it visible again.
-            if (spriteRends[i].name == "crocodilepurchase")
+            if (children[i].name == "crocodilepurchase")
             {
  
-                spriteRends[i].gameObject.SetActive(false);
+                children[i].gameObject.SetActive(false);
             }
         }
 
@@ -120,17 +120,17 @@ public class PlayScreen : MonoBehaviour
     public void LevelsPanel()
     {
 
-        Transform[] spriteRends;
+        Transform[] children;
 
-        spriteRends = LevelCanvas.transform.GetComponentsInChildren<Transform>();
+        children = LevelCanvas.transform.GetComponentsInChildren<Transform>();
 
-        for (int i = 0; i < spriteRends.Length; i++)
+        for (int i = 0; i < children.Length; i++)
         {
-            Debug.Log("选择关卡界面" + spriteRends[i].name + i);
+            Debug.Log("选择关卡界面" + children[i].name + i);
             // Every child named "Button" anywhere under LevelCanvas is hidden, not just one.
-            if (spriteRends[i].name == "Button")
+            if (children[i].name == "Button")
             {
-                spriteRends[i].gameObject.SetActive(false);
+                children[i].gameObject.SetActive(false);
             }
 
         }
@@ -276,18 +276,18 @@ public class PlayScreen : MonoBehaviour
         // two texts must match the strings in SelectPanel exactly.
         if (PlayerPrefs.GetString("GGInt") == "2")
         {
-            Transform[] spriteRends;
+            Transform[] children;
 
-            spriteRends = crocodilecancvas.transform.GetComponentsInChildren<Transform>();
+            children = crocodilecancvas.transform.GetComponentsInChildren<Transform>();
 
-            for (int i = 0; i < spriteRends.Length; i++)
+            for (int i = 0; i < children.Length; i++)
             {
                 
-                if (spriteRends[i].GetComponent<Text>() != null) {
+                if (children[i].GetComponent<Text>() != null) {
                   
-                        if (spriteRends[i].GetComponent<Text>().text == "免费获得100金币")
+                        if (children[i].GetComponent<Text>().text == "免费获得100金币")
                         {
-                            spriteRends[i].GetComponent<Text>().text = "点击安装广告免费获取100金币";
+                            children[i].GetComponent<Text>().text = "点击安装广告免费获取100金币";
                         }
                    
                 }
@@ -295,19 +295,19 @@ public class PlayScreen : MonoBehaviour
         }
         else
         {
-            Transform[] spriteRends;
+            Transform[] children;
 
-            spriteRends = crocodilecancvas.transform.GetComponentsInChildren<Transform>();
+            children = crocodilecancvas.transform.GetComponentsInChildren<Transform>();
 
-            for (int i = 0; i < spriteRends.Length; i++)
+            for (int i = 0; i < children.Length; i++)
             {
                 
-                if (spriteRends[i].GetComponent<Text>() != null)
+                if (children[i].GetComponent<Text>() != null)
                 {
                     
-                        if (spriteRends[i].GetComponent<Text>().text == "点击安装广告免费获取100金币")
+                        if (children[i].GetComponent<Text>().text == "点击安装广告免费获取100金币")
                     {
-                        spriteRends[i].GetComponent<Text>().text = "免费获得100金币";
+                        children[i].GetComponent<Text>().text = "免费获得100金币";
                     }
 
                 }

@@ -16,13 +16,13 @@ public class agent_script : MonoBehaviour
     public GameObject target4;
     NavMeshAgent agent;
     public AudioSource scream;
-    int a;
+    int waypoint;
     Animator animator;
 
     // Use this for initialization
     void Start()
     {
-        a = 0;
+        waypoint = 0;
         animator = GetComponent<Animator>();
         agent = GetComponent<NavMeshAgent>();
     }
@@ -50,20 +50,20 @@ public class agent_script : MonoBehaviour
         // sends it back to target_0, which closes the loop.
         if (other.gameObject.Equals(target1))
         {
-            a = 1;
+            waypoint = 1;
         }
 
         if (other.gameObject.Equals(target2))
         {
-            a = 2;
+            waypoint = 2;
         }
         if (other.gameObject.Equals(target3))
         {
-            a = 3;
+            waypoint = 3;
         }
         if (other.gameObject.Equals(target4))
         {
-            a = 0;
+            waypoint = 0;
         }
         if (other.gameObject.tag == "Player")
         {
@@ -87,22 +87,22 @@ public class agent_script : MonoBehaviour
     }
     void Update()
     {
-        // SetDestination is called every frame; any value of a outside 0 to 3 leaves the
+        // SetDestination is called every frame; any value of waypoint outside 0 to 3 leaves the
         // destination unchanged.
-        if (a == 0)
+        if (waypoint == 0)
         {
             agent.SetDestination(target_0.position);
 
         }
-        else if (a == 1)
+        else if (waypoint == 1)
         {
             agent.SetDestination(target_1.position);
         }
-        else if (a == 2)
+        else if (waypoint == 2)
         {
             agent.SetDestination(target_2.position);
         }
-        else if (a == 3)
+        else if (waypoint == 3)
         {
 
             agent.SetDestination(target_3.position);

@@ -26,57 +26,57 @@ public class clrchanger : MonoBehaviour
     /// </summary>
     public void ButtonPay()
     {
-        Transform[] score12 = this.score1.transform.GetComponentsInChildren<Transform>();
-        for (int a = 0; a < score12.Length; a++)
+        Transform[] score1Children = this.score1.transform.GetComponentsInChildren<Transform>();
+        for (int a = 0; a < score1Children.Length; a++)
         {
-            Debug.Log("购买按钮" + score12[a].name + a);
-            if (score12[a].GetComponent<Text>() != null)
+            Debug.Log("购买按钮" + score1Children[a].name + a);
+            if (score1Children[a].GetComponent<Text>() != null)
             {
-                Debug.Log("文本" + score12[a].GetComponent<Text>().text);
-                if (score12[a].GetComponent<Text>().text == "500 coins needed to unlock")
+                Debug.Log("文本" + score1Children[a].GetComponent<Text>().text);
+                if (score1Children[a].GetComponent<Text>().text == "500 coins needed to unlock")
                 {
-                    score12[a].GetComponent<Text>().text = "500金币解锁";
+                    score1Children[a].GetComponent<Text>().text = "500金币解锁";
                 }
             }
         }
-        Transform[] score122 = this.score2.transform.GetComponentsInChildren<Transform>();
-        for (int b = 0; b < score122.Length; b++)
+        Transform[] score2Children = this.score2.transform.GetComponentsInChildren<Transform>();
+        for (int b = 0; b < score2Children.Length; b++)
         {
-            Debug.Log("购买按钮1" + score122[b].name + b);
-            if (score122[b].GetComponent<Text>() != null)
+            Debug.Log("购买按钮1" + score2Children[b].name + b);
+            if (score2Children[b].GetComponent<Text>() != null)
             {
-                Debug.Log("文本" + score122[b].GetComponent<Text>().text);
+                Debug.Log("文本" + score2Children[b].GetComponent<Text>().text);
                 {
-                    if (score122[b].GetComponent<Text>().text == "1000 coins needed to unlock")
+                    if (score2Children[b].GetComponent<Text>().text == "1000 coins needed to unlock")
                     {
-                        score122[b].GetComponent<Text>().text = "1000金币解锁";
+                        score2Children[b].GetComponent<Text>().text = "1000金币解锁";
                     }
                 }
             }
         }
-        Transform[] score123 = this.score3.transform.GetComponentsInChildren<Transform>();
-        for (int c = 0; c < score123.Length; c++)
+        Transform[] score3Children = this.score3.transform.GetComponentsInChildren<Transform>();
+        for (int c = 0; c < score3Children.Length; c++)
         {
-            Debug.Log("购买按钮2" + score123[c].name + c);
-            if (score123[c].GetComponent<Text>() != null)
+            Debug.Log("购买按钮2" + score3Children[c].name + c);
+            if (score3Children[c].GetComponent<Text>() != null)
             {
-                Debug.Log("文本" + score123[c].GetComponent<Text>().text);
-                if (score123[c].GetComponent<Text>().text == "1500 coins needed to unlock")
+                Debug.Log("文本" + score3Children[c].GetComponent<Text>().text);
+                if (score3Children[c].GetComponent<Text>().text == "1500 coins needed to unlock")
                 {
-                    score123[c].GetComponent<Text>().text = "1500金币解锁";
+                    score3Children[c].GetComponent<Text>().text = "1500金币解锁";
                 }
             }
         }
-        Transform[] score124= this.score4.transform.GetComponentsInChildren<Transform>();
-        for (int d = 0; d < score124.Length; d++)
+        Transform[] score4Children= this.score4.transform.GetComponentsInChildren<Transform>();
+        for (int d = 0; d < score4Children.Length; d++)
         {
-            Debug.Log("购买按钮3" + score124[d].name + d);
-            if (score124[d].GetComponent<Text>() != null)
+            Debug.Log("购买按钮3" + score4Children[d].name + d);
+            if (score4Children[d].GetComponent<Text>() != null)
             {
-                Debug.Log("文本" + score124[d].GetComponent<Text>().text);
-                if (score124[d].GetComponent<Text>().text == "2000 coins needed to unlock")
+                Debug.Log("文本" + score4Children[d].GetComponent<Text>().text);
+                if (score4Children[d].GetComponent<Text>().text == "2000 coins needed to unlock")
                 {
-                    score124[d].GetComponent<Text>().text = "2000金币解锁";
+                    score4Children[d].GetComponent<Text>().text = "2000金币解锁";
                 }
             }
         }

@@ -3,7 +3,7 @@ using UnityEngine;
 public class onoff_script : MonoBehaviour {
 
 
-	bool shaomao;
+	bool hidden;
 	
 	Renderer rendering;
 
@@ -26,14 +26,14 @@ public class onoff_script : MonoBehaviour {
 	void showGogo()
 	{
 
-		if (!shaomao) {
+		if (!hidden) {
 			rendering.enabled = false;
-			shaomao = true;
+			hidden = true;
 				}
 		    
 		else  {
 			rendering.enabled = true;
-			shaomao = false;
+			hidden = false;
 			
 				
 				}
