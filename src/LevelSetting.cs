@@ -93,7 +93,7 @@ public class LevelSetting : MonoBehaviour {
 		// The meaning of this text follows the lap sprite: a lap count, a knock count, or a time
 		// limit.
 		lapknocktime.text = "1";
-		// Every level shows 6 racers, including One Versus One.
+		// Classic, Elimination and Time Trial show 6 racers; One Versus One shows 2.
 		racernum.text = "6";
 		maps.sprite = map1;
 

@@ -62,7 +62,7 @@ if (PlayerPrefs.GetInt("lockNumb1") < PlayerPrefs.GetInt("LevelNumber1"))
         print("levelnumber " + PlayerPrefs.GetInt("LevelNumber"));
         print("lock " + PlayerPrefs.GetInt("lockNumb"));
         // Unlocks the first lockNumb-1 buttons; for example, lockNumb 4 opens indices 0 to 2. btn
-        // and loc need that many entries, so with ten entries a lockNumb above 11 throws.
+        // and loc need that many entries, so with nine entries a lockNumb above 10 throws.
         for (int n = 0; n < PlayerPrefs.GetInt("lockNumb")-1; n++)
         {
             btn[n].GetComponent<Button>().interactable = true;

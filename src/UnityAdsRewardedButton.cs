@@ -81,8 +81,7 @@ public class UnityAdsRewardedButton : MonoBehaviour
     /// </summary>
     public void SelectPanel()
     {
-        // Searches every child of the parent, inactive ones included, and hides each object named
-        // "rate".
+        // Searches the parent and its active children, and hides each object named "rate".
         Transform[] selectTrans = transform.parent.GetComponentsInChildren<Transform>();
         for (int i = 0; i < selectTrans.Length; i++)
         {
