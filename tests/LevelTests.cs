@@ -18,7 +18,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void J10_level_setup_shows_the_world_instruction_and_places_the_crocodile()
+    public void level_setup_shows_the_world_instruction_and_places_the_crocodile()
     {
         Level(1, 4);
         manage level = Script<manage>();
@@ -48,7 +48,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void J10_without_a_world_nothing_is_set_up()
+    public void without_a_world_nothing_is_set_up()
     {
         PlayerPrefs.SetInt("LevelNumber", 3);
         Load("Game4");
@@ -57,7 +57,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void J11_intro_hands_over_to_play_on_the_first_frame_at_new_state()
+    public void intro_hands_over_to_play_on_the_first_frame_at_new_state()
     {
         Level(1, 1);
         Animator intro = Find("IntroCamera").GetComponent<Animator>();
@@ -78,7 +78,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void J12_hunger_bar_drains_after_six_seconds_once_instructions_are_dismissed()
+    public void hunger_bar_drains_after_six_seconds_once_instructions_are_dismissed()
     {
         Level(1, 2);
         manage level = Script<manage>();
@@ -98,7 +98,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void J12_no_draining_before_six_seconds_of_the_level()
+    public void no_draining_before_six_seconds_of_the_level()
     {
         Level(1, 2);
         Script<manage>().instremove();
@@ -109,7 +109,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void J12_croc_hint_below_a_fifth_and_one_fail_interstitial_per_emptying()
+    public void croc_hint_below_a_fifth_and_one_fail_interstitial_per_emptying()
     {
         PlayerPrefs.SetString("GGInt", "1");
         Level(1, 2);
@@ -132,7 +132,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void J13_stars_drop_as_the_bar_drains_and_an_empty_bar_fails_the_level()
+    public void stars_drop_as_the_bar_drains_and_an_empty_bar_fails_the_level()
     {
         PlayerPrefs.SetInt("score", 250);
         Level(1, 2);
@@ -191,7 +191,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void J13_a_win_rates_stars_saves_them_and_advances_the_level()
+    public void a_win_rates_stars_saves_them_and_advances_the_level()
     {
         PlayerPrefs.SetInt("score", 300);
         PlayerPrefs.SetInt("LevelNumber1", 2);
@@ -220,7 +220,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void J13_a_win_with_a_nearly_empty_bar_stays_a_win()
+    public void a_win_with_a_nearly_empty_bar_stays_a_win()
     {
         Level(1, 2);
         Script<manage>().instremove();
@@ -235,7 +235,7 @@ public class LevelTests : GameTest
     [Theory]
     [InlineData(0.5f, 2, 75)]
     [InlineData(0.2f, 1, 50)]
-    public void J13_fewer_stars_and_points_for_a_hungrier_crocodile(float bar, int stars, int points)
+    public void fewer_stars_and_points_for_a_hungrier_crocodile(float bar, int stars, int points)
     {
         PlayerPrefs.SetInt("LevelNumber", 3);
         Level(2, 3);
@@ -249,7 +249,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void J13_winning_the_tenth_level_keeps_it_and_returns_to_the_menu()
+    public void winning_the_tenth_level_keeps_it_and_returns_to_the_menu()
     {
         Level(1, 10);
         Bar.value = 0.9f;
@@ -263,7 +263,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void J14_crocodile_animator_follows_bites_deaths_and_swimming()
+    public void crocodile_animator_follows_bites_deaths_and_swimming()
     {
         Level(1, 1);
         crocanicontrol croc = Script<crocanicontrol>();
@@ -301,7 +301,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void J14_an_animal_contact_blocks_further_contacts_for_half_a_second()
+    public void an_animal_contact_blocks_further_contacts_for_half_a_second()
     {
         Level(1, 1);
         crocanicontrol croc = Script<crocanicontrol>();
@@ -327,7 +327,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void J15_pause_menu_pauses_resumes_and_changes_settings()
+    public void pause_menu_pauses_resumes_and_changes_settings()
     {
         PlayerPrefs.SetString("GGInt", "2");
         Level(1, 3);
@@ -363,7 +363,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void J15_pause_menu_buttons_reload_or_leave_the_level()
+    public void pause_menu_buttons_reload_or_leave_the_level()
     {
         Level(1, 3);
         manage first = Script<manage>();
@@ -399,7 +399,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void J15_J16_continue_buttons_show_the_result_screen_two_seconds_later()
+    public void continue_buttons_show_the_result_screen_two_seconds_later()
     {
         Level(1, 3);
         Script<PauseSetting>().continwin();
@@ -421,7 +421,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void J16_result_screen_buttons_replay_go_on_or_go_home()
+    public void result_screen_buttons_replay_go_on_or_go_home()
     {
         PlayerPrefs.SetInt("env", 1);
         PlayerPrefs.SetInt("LevelNumber", 5);
@@ -456,7 +456,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void J17_share_writes_a_screen_sized_png_and_hands_it_to_android()
+    public void share_writes_a_screen_sized_png_and_hands_it_to_android()
     {
         Level(1, 1);
         string path = Application.persistentDataPath + "/Renlano/GamePromo.png";

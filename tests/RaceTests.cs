@@ -27,7 +27,7 @@ public class RaceTests : GameTest
     }
 
     [Fact]
-    public void J22_race_menu_unlocks_levels_names_the_car_and_starts_the_race()
+    public void race_menu_unlocks_levels_names_the_car_and_starts_the_race()
     {
         PlayerPrefs.SetInt("lockNumb", 3);
         PlayerPrefs.SetInt("LevelNumber", 5);
@@ -64,7 +64,7 @@ public class RaceTests : GameTest
     }
 
     [Fact]
-    public void J22_Level8_picks_time_trial_on_track_two()
+    public void Level8_picks_time_trial_on_track_two()
     {
         Load("PlayScreen");
         LevelSetting menu = Script<LevelSetting>();
@@ -82,7 +82,7 @@ public class RaceTests : GameTest
     }
 
     [Fact]
-    public void J22_mode_buttons_show_their_three_objects_with_a_click()
+    public void mode_buttons_show_their_three_objects_with_a_click()
     {
         Load("PlayScreen");
         Animtr modes = Script<Animtr>();
@@ -97,7 +97,7 @@ public class RaceTests : GameTest
     }
 
     [Fact]
-    public void J23_race_setup_places_the_chosen_car_and_the_rivals_on_the_track()
+    public void race_setup_places_the_chosen_car_and_the_rivals_on_the_track()
     {
         Race(1, 2, 11);
         string[] cars = { "Jafreerson", "Smithcoupe", "Shubert", "Mercedes", "Lassiter" };
@@ -129,7 +129,7 @@ public class RaceTests : GameTest
     [InlineData(8, false, false, "time")]
     [InlineData(2, false, true, "lap")]
     [InlineData(13, false, true, "blank")]
-    public void J23_level_groups_set_knockout_end_lines_and_the_hint(int level, bool knockout, bool endLines, string hint)
+    public void level_groups_set_knockout_end_lines_and_the_hint(int level, bool knockout, bool endLines, string hint)
     {
         Race(3, 3, level);
         Assert.Equal(knockout, Active("knockout"));
@@ -141,7 +141,7 @@ public class RaceTests : GameTest
     }
 
     [Fact]
-    public void J24_knockout_gate_removes_the_last_of_each_round()
+    public void knockout_gate_removes_the_last_of_each_round()
     {
         Host(1, string.Concat(Enumerable.Repeat("trigger KnockGate MercedesAI\n", 6)));
         Assert.Equal(6, Count(Log, "KnockGate is inactive: nothing touches it"));
@@ -180,7 +180,7 @@ public class RaceTests : GameTest
     }
 
     [Fact]
-    public void J25_parking_finish_shows_the_win_screen_and_advances_the_level()
+    public void parking_finish_shows_the_win_screen_and_advances_the_level()
     {
         Race(0, 1, 19);
         GameObject parking = Find("Parking");
@@ -202,7 +202,7 @@ public class RaceTests : GameTest
     [InlineData(0, true, false)]
     [InlineData(1, false, true)]
     [InlineData(2, true, true)]
-    public void J25_ending_screen_layout_follows_winorretry(int winorretry, bool failed, bool complete)
+    public void ending_screen_layout_follows_winorretry(int winorretry, bool failed, bool complete)
     {
         PlayerPrefs.SetInt("winorretry", winorretry);
         Load("Game");
@@ -211,7 +211,7 @@ public class RaceTests : GameTest
     }
 
     [Fact]
-    public void J26_race_controls_boost_nitro_rain_map_and_nos_off()
+    public void race_controls_boost_nitro_rain_map_and_nos_off()
     {
         Race(2, 1, 1);
         Find("nosbutton").GetComponent<nosPlayScreen>().Onfunc();
